@@ -1,0 +1,19 @@
+using UnityEngine;
+
+[System.Serializable]
+public class level1 : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		 
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+}
+
+	void Main(){
+	}
+
+}
