@@ -7,7 +7,7 @@ using UnityEngine;
 		void PushButton () {
 			GameObject progressbar;
 			progressbar = GameObject.Find ("Progress_Bars");
-			progressbar.SendMessage ("PutPollutionValue", 10);
+			progressbar.SendMessage ("UpPollution", 10);
 		
 		}
 		void Main ()
