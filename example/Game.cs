@@ -44,12 +44,18 @@ public static class Game {
 			break;
 		case "show":
 			foreach (string text in Engine.drawn) Console.WriteLine("GUI: " + text.Replace("\n", " | "));
-			Console.WriteLine("objects: " + string.Join(", ", Engine.objects.Where(g => g.activeSelf).Select(g => g.GetComponent<Image>() == null ? g.name : g.name + " (width " + g.GetComponent<Image>().rectTransform.sizeDelta.x + ")")));
+			Console.WriteLine("objects: " + string.Join(", ", Engine.objects.Where(g => g.activeSelf).Select(Describe)));
 			break;
 		default:
 			Console.WriteLine(Help);
 			break;
 		}
+	}
+
+	// An object's name, with its bar's width when it has an Image.
+	static string Describe(GameObject g) {
+		var image = g.GetComponent<Image>();
+		return image == null ? g.name : g.name + " (width " + image.rectTransform.sizeDelta.x + ")";
 	}
 
 	// Any object of the world, active or not.
