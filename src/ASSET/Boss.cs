@@ -26,7 +26,7 @@ public class Boss : MonoBehaviour {
 			boss.SetActive(false); 
 			yield return new WaitForSeconds(1);
 			boss.SetActive(true);
-
+			yield return new WaitForSeconds(1);
 		}
 	}
 		
