@@ -64,6 +64,8 @@ public class Jobs {
 		Assert.True(Game.Find("eco").activeSelf);
 		Assert.False(Game.Find("polluant").activeSelf);
 		Assert.Equal("eco", Get<loadLevel>("passage").nom);
+		Play("exit goutte Arme1", "enter goutte Arme2", "press e", "enter goutte passage");
+		Assert.Equal(0, Vie);
 	}
 
 	[Fact]
@@ -145,7 +147,9 @@ public class Jobs {
 	[Fact]
 	public void TheBossHidesWhileThePlayerIsInItsZone() {
 		ToLevel1();
-		Play("enter goutte zone", "wait 2");
+		Play("enter goutte zone", "wait 1");
+		Assert.True(Game.Find("boss").activeSelf);
+		Play("wait 1");
 		Assert.False(Game.Find("boss").activeSelf);
 		Play("exit goutte zone", "wait 1");
 		Assert.True(Game.Find("boss").activeSelf);

@@ -44,6 +44,7 @@ public class arme : MonoBehaviour {
 						ecochoisi = false;
 						neutrechoisi = true;
 						pulluchoisie = false;
+			passageNextlevel.SendMessage ("recupere_strinf", "neutre");
 				} else if (temperature == -1) {
 						neutre.SetActive (false);
 						eco.SetActive (true);
