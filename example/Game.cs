@@ -82,9 +82,9 @@ public static class Game {
 		player.passageNextlevel = new GameObject("passage");
 		player.passageNextlevel.AddComponent<loadLevel>().levelName = "level1";
 		var vie = Kept("Vie");
-		vie.AddComponent<ZZZ>().imageVie = vie.AddComponent<Image>();
+		vie.AddComponent<PollutionBar>().imageVie = vie.AddComponent<Image>();
 		var vietemp = Kept("Vietemp");
-		vietemp.AddComponent<ZZZ2>().imageVie = vietemp.AddComponent<Image>();
+		vietemp.AddComponent<TemperatureBar>().imageVie = vietemp.AddComponent<Image>();
 		var bars = Kept("Progress_Bars");
 		bars.AddComponent<Progress_Bars>();
 		bars.AddComponent<BUTON>();

@@ -13,7 +13,7 @@ public class Jobs {
 
 	static T Get<T>(string name) where T : Component { return Game.Find(name).GetComponent<T>(); }
 
-	static float Vie { get { return Get<ZZZ>("Vie").actualLife; } }
+	static float Vie { get { return Get<PollutionBar>("Vie").actualLife; } }
 
 	// With the neutral weapon, which leaves Vie as it is.
 	static void ToLevel1() { Play("click menu START_GAME", "enter goutte Arme2", "press e", "enter goutte passage"); }
@@ -86,7 +86,7 @@ public class Jobs {
 		Game.Find("Vie").SendMessage("UpPollution", 10);
 		Engine.Frame();
 		Assert.Equal(0, Vie);
-		Assert.Equal(26, Get<ZZZ2>("Vietemp").actualLife);
+		Assert.Equal(26, Get<TemperatureBar>("Vietemp").actualLife);
 		Assert.Contains("+ 1°C", Engine.drawn);
 	}
 

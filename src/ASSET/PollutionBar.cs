@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 [System.Serializable]
-public class ZZZ : MonoBehaviour {
+public class PollutionBar : MonoBehaviour {
 	public Image imageVie; //в панели на канвасе прости эту фигню для поленения жизней 
 	public float maxLife;
 	public float actualLife;
@@ -12,7 +12,7 @@ public class ZZZ : MonoBehaviour {
 	public bool flagTempDown = false;
 	public GameObject Temperature;
 
-	public ZZZ()  {
+	public PollutionBar()  {
 		maxLife = 100;
 		
 	}

@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine.UI;
 
 [System.Serializable]
-public class ZZZ2 : MonoBehaviour {
+public class TemperatureBar : MonoBehaviour {
 	public Image imageVie; //в панели на канвасе прости эту фигню для поленения жизней 
 	public float maxLife;
 	public float actualLife;
@@ -17,7 +17,7 @@ public class ZZZ2 : MonoBehaviour {
 	public GUIStyle customGuiStyle1;
 	public GUIStyle customGuiStyle2;
 
-	public ZZZ2()  {
+	public TemperatureBar()  {
 		maxLife = 100;
 		actualLife = 25;
 		
