@@ -25,16 +25,12 @@ public class Arme1 : MonoBehaviour {
 	}
 
 	void Switch(){
-		GameObject other = null;
-		string temptag;
-		
-		other = GameObject.FindWithTag ("armactuelle");
-		temptag = tag;
+		GameObject other = GameObject.FindWithTag ("armactuelle");
+		string temptag = tag;
 		tag = "armactuelle"; // flag tag accordingly
 		other.tag = temptag;
 		
-		var tempPos = new Vector3();
-		tempPos = transform.position;
+		var tempPos = transform.position;
 		// switch transforms
 		transform.position = other.transform.position;
 		other.transform.position = tempPos;

@@ -5,8 +5,7 @@ using UnityEngine;
 	public class BUTON : MonoBehaviour
 	{
 		void PushButton () {
-			GameObject progressbar;
-			progressbar = GameObject.Find ("Progress_Bars");
+			GameObject progressbar = GameObject.Find ("Progress_Bars");
 			progressbar.SendMessage ("UpPollution", 10);
 		
 		}
