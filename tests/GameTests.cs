@@ -1,13 +1,13 @@
-// The game's jobs, played with the example's scenes and commands on the stand-in engine.
-// Engine state is shared, so they stay in this one class, which xunit runs one test at a time.
+// What the game does, played with the example's scenes and commands on the stand-in engine.
+// Engine state is shared, so the tests stay in this one class, which xunit runs one test at a time.
 using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Jobs {
-	public Jobs() { Game.Start(); }
+public class GameTests {
+	public GameTests() { Game.Start(); }
 
 	static void Play(params string[] lines) { foreach (string line in lines) Game.Play(line); }
 
